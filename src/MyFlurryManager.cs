@@ -1,0 +1,155 @@
+using UnityEngine;
+using System;
+ 
+public class MyFlurryManager : MonoBehaviour
+{
+    public GameObject AdNetworkSelectManager;
+    public MyVideoAdManager VideoAdManager;
+	
+	bool isBannerVisible;
+	bool isInterstitialVisible;
+    
+    void OnEnable()
+    {
+        // Listen to all impression-related events
+		FlurryAndroidManager.adAvailableForSpaceEvent += adAvailableForSpaceEvent;
+		FlurryAndroidManager.adNotAvailableForSpaceEvent += adNotAvailableForSpaceEvent;
+		FlurryAndroidManager.onAdClosedEvent += onAdClosedEvent;
+		FlurryAndroidManager.onApplicationExitEvent += onApplicationExitEvent;
+		FlurryAndroidManager.onRenderFailedEvent += onRenderFailedEvent;
+		FlurryAndroidManager.spaceDidFailToReceiveAdEvent += spaceDidFailToReceiveAdEvent;
+		FlurryAndroidManager.spaceDidReceiveAdEvent += spaceDidReceiveAdEvent;
+		FlurryAndroidManager.onAdClickedEvent += onAdClickedEvent;
+		FlurryAndroidManager.onAdOpenedEvent += onAdOpenedEvent;
+		FlurryAndroidManager.onVideoCompletedEvent += onVideoCompletedEvent;
+    }
+    
+    
+    void OnDisable()
+    {
+        // Remove all event handlers
+		FlurryAndroidManager.adAvailableForSpaceEvent -= adAvailableForSpaceEvent;
+		FlurryAndroidManager.adNotAvailableForSpaceEvent -= adNotAvailableForSpaceEvent;
+		FlurryAndroidManager.onAdClosedEvent -= onAdClosedEvent;
+		FlurryAndroidManager.onApplicationExitEvent -= onApplicationExitEvent;
+		FlurryAndroidManager.onRenderFailedEvent -= onRenderFailedEvent;
+		FlurryAndroidManager.spaceDidFailToReceiveAdEvent -= spaceDidFailToReceiveAdEvent;
+		FlurryAndroidManager.spaceDidReceiveAdEvent -= spaceDidReceiveAdEvent;
+		FlurryAndroidManager.onAdClickedEvent -= onAdClickedEvent;
+		FlurryAndroidManager.onAdOpenedEvent -= onAdOpenedEvent;
+		FlurryAndroidManager.onVideoCompletedEvent -= onVideoCompletedEvent;
+    }
+    
+	
+	void Start () {
+		FlurryAndroid.onStartSession(MyGameConstants.FLURRY_APP_API_KEY, true, false);
+    }
+    
+    public void ShowBanner(MyBannerSizeEnum selectedBannerSize)
+	{
+		if (selectedBannerSize == MyBannerSizeEnum.Empty) {
+			return;
+		}
+		isBannerVisible = false;
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.CONST_AD_PLACEMENT_BANNER_BOTTOM);
+	}
+    
+    public void ShowInterstitial()
+	{
+		isInterstitialVisible = false;
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.CONST_AD_PLACEMENT_INTERSTITIAL_GAME_SCREEN);
+	}
+	
+	public void PlayVideo(){
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.CONST_AD_PLACEMENT_INTERSTITIAL_GAME_SCREEN);
+	}
+
+    
+    public void DestroyBanner()
+	{
+		Debug.Log("My Flurry DestroyBanner");
+		FlurryAndroid.removeAd(MyGameConstants.FLURRY_ID_BANNER);
+    }
+    
+    #region Events
+	
+	private void adAvailableForSpaceEvent(string adSpace){
+		Debug.Log("My Flurry adAvailableForSpaceEvent: "+adSpace);
+	}
+	
+	private void adNotAvailableForSpaceEvent(string adSpace){
+		Debug.Log("My Flurry adNotAvailableForSpaceEvent: "+adSpace);
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)){
+			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
+			isBannerVisible = false;
+		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)){
+			FlurryAndroid.removeAd(adSpace);
+			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowInterstitial_TryAnother("flurry");
+			isInterstitialVisible = false;
+		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)){
+			FlurryAndroid.removeAd(adSpace);
+			VideoAdManager.ShowVideo_TryAnother("flurry");
+		}
+	}
+	
+	private void spaceDidFailToReceiveAdEvent(string adSpace){
+		Debug.Log("My Flurry spaceDidFailToReceiveAdEvent: "+adSpace);
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)){
+			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
+			isBannerVisible = false;
+		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)){
+			FlurryAndroid.removeAd(adSpace);
+			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowInterstitial_TryAnother("flurry");
+			isInterstitialVisible = false;
+		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)){
+			FlurryAndroid.removeAd(adSpace);
+			VideoAdManager.ShowVideo_TryAnother("flurry");
+		}
+	}
+	
+	private void spaceDidReceiveAdEvent(string adSpace){
+		Debug.Log("My Flurry spaceDidReceiveAdEvent: "+adSpace);
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)){
+			if(!(isBannerVisible)){
+				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.CONST_AD_PLACEMENT_BANNER_BOTTOM, 1000);
+				isBannerVisible = true;
+			}
+		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)){
+			if(!(isInterstitialVisible)){
+				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.CONST_AD_PLACEMENT_INTERSTITIAL_GAME_SCREEN, 1000);
+				isInterstitialVisible = true;
+			}
+		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)){
+			FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.CONST_AD_PLACEMENT_INTERSTITIAL_GAME_SCREEN, 1000);
+			VideoAdManager.giveCoinsForPlayingVideo();
+		}
+	}
+	
+	private void onVideoCompletedEvent(string adSpace){
+		FlurryAndroid.removeAd(adSpace);
+		Debug.Log("My Flurry onVideoCompletedEvent: "+adSpace);
+	}
+	
+	private void onAdClosedEvent(string adSpace){
+		Debug.Log("My Flurry onAdClosedEvent: "+adSpace);
+		FlurryAndroid.removeAd(adSpace);
+	}
+	
+	private void onApplicationExitEvent(string adSpace){
+		Debug.Log("My Flurry onApplicationExitEvent: "+adSpace);
+	}
+	
+	private void onRenderFailedEvent(string adSpace){
+		Debug.Log("My Flurry onRenderFailedEvent: "+adSpace);
+	}
+	
+	private void onAdClickedEvent(string adSpace){
+		Debug.Log("My Flurry onAdClickedEvent: "+adSpace);
+	}
+	
+	private void onAdOpenedEvent(string adSpace){
+		Debug.Log("My Flurry onAdOpenedEvent: "+adSpace);
+	}
+    
+    #endregion
+}
