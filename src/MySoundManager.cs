@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MySoundManager : MonoBehaviour {
+	
+	public AudioClip ClickSound;
+	
+	public void PlaySoundClick(){
+		GetComponent<AudioSource>().PlayOneShot(ClickSound);
+	}
+}
