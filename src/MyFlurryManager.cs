@@ -121,13 +121,15 @@ public class MyFlurryManager : MonoBehaviour
 			}
 		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)){
 			FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.CONST_AD_PLACEMENT_INTERSTITIAL_GAME_SCREEN, 1000);
-			VideoAdManager.giveCoinsForPlayingVideo();
 		}
 	}
 	
 	private void onVideoCompletedEvent(string adSpace){
 		FlurryAndroid.removeAd(adSpace);
 		Debug.Log("My Flurry onVideoCompletedEvent: "+adSpace);
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)){
+			VideoAdManager.giveCoinsForPlayingVideo();
+		}
 	}
 	
 	private void onAdClosedEvent(string adSpace){

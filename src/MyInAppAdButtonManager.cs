@@ -75,7 +75,7 @@ public class MyInAppAdButtonManager : MonoBehaviour {
 			yield return www;
 			UITexture texture_icon = gameObject.GetComponentInChildren<UITexture>();
 			texture_icon.mainTexture = www.texture;
-			if (isInDataFolder) {
+			if (isInDataFolder && www.error == null) {
 				File.WriteAllBytes(localFilePath, www.bytes);
 			}
 		}

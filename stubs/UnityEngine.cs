@@ -52,6 +52,9 @@ namespace UnityEngine {
 		public void StartCoroutine(IEnumerator routine) {
 			while (routine.MoveNext()) {}
 		}
+
+		// A coroutine runs to its end when started, so none is left to stop.
+		public void StopAllCoroutines() {}
 	}
 
 	public class Transform : Component {

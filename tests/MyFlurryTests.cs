@@ -22,6 +22,8 @@ public class MyFlurryTests {
 			FlurryAndroidManager.spaceDidReceiveAdEvent(MyGameConstants.FLURRY_ID_BANNER);
 			flurryManager.ShowInterstitial();
 			flurryManager.PlayVideo();
+			Assert.Equal(MyGameConstants.COIN_FIRST_TIME, MyPlayerPrefsManager.loadCoin());
+			FlurryAndroidManager.onVideoCompletedEvent(MyGameConstants.FLURRY_ID_VIDEO);
 			flurryManager.DestroyBanner();
 			FlurryAndroidManager.onAdClosedEvent(MyGameConstants.FLURRY_ID_INTERSTITIAL);
 		});

@@ -67,7 +67,7 @@ public class MyInAppAdTests {
 	[Fact]
 	public void AnIconIsSavedAndReadBackButNeverSavedOutsideTheDataFolder(){
 		string folder = MyTestScene.NewFolder();
-		File.WriteAllText(folder + "/apps.txt", "One|a|one.png|u1|Out|b|../icons/out.png|u2");
+		File.WriteAllText(folder + "/apps.txt", "One|a|one.png|u1|Out|b|../icons/out.png|u2|Two|c|two.png|u3");
 		File.WriteAllText(folder + "/one.png", "server icon");
 		File.WriteAllText(folder + "/out.png", "outside icon");
 		using (Serve(folder)) {
@@ -76,6 +76,7 @@ public class MyInAppAdTests {
 			Assert.Equal("server icon", File.ReadAllText(persistentDataPath + "/one.png"));
 			Assert.Equal("outside icon", Icon(1));
 			Assert.False(File.Exists(persistentDataPath + "/../icons/out.png"));
+			Assert.False(File.Exists(persistentDataPath + "/two.png"));
 			
 			File.WriteAllText(persistentDataPath + "/one.png", "saved icon");
 			MyScene.Command("resume");
