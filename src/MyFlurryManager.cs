@@ -110,12 +110,12 @@ public class MyFlurryManager : MonoBehaviour
 	private void spaceDidReceiveAdEvent(string adSpace){
 		Debug.Log("My Flurry spaceDidReceiveAdEvent: "+adSpace);
 		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)){
-			if(!(isBannerVisible)){
+			if(!isBannerVisible){
 				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.CONST_AD_PLACEMENT_BANNER_BOTTOM, 1000);
 				isBannerVisible = true;
 			}
 		}else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)){
-			if(!(isInterstitialVisible)){
+			if(!isInterstitialVisible){
 				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.CONST_AD_PLACEMENT_INTERSTITIAL_GAME_SCREEN, 1000);
 				isInterstitialVisible = true;
 			}

@@ -37,7 +37,7 @@ public class MyGameManager : MonoBehaviour {
 	
 	public void CopyFileIfNoFile (string filename){
 		string pathFileInPersistentDataPath = Application.persistentDataPath + "/" + filename;
-		if(!(System.IO.File.Exists (pathFileInPersistentDataPath))){
+		if(!System.IO.File.Exists (pathFileInPersistentDataPath)){
 			WWW filedata = new WWW(Application.streamingAssetsPath + "/" + filename);
 			while(!filedata.isDone) {}
 			System.IO.File.WriteAllBytes(pathFileInPersistentDataPath, filedata.bytes);

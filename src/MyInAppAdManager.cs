@@ -29,7 +29,7 @@ public class MyInAppAdManager : MonoBehaviour {
 	}
 	
 	void OnApplicationPause(bool pause){
-		if(!(pause))
+		if(!pause)
 			OnEnable();
 	}
 	
