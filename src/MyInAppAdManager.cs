@@ -68,8 +68,7 @@ public class MyInAppAdManager : MonoBehaviour {
 		String[] aux_array = adString.Split('|');
 		int numberElements = aux_array.Length/4;
 		for (int i = 0; i < numberElements; i++) {
-			GameObject button;
-			button = NGUITools.AddChild(Grid, LblAdOrder_Prefab);
+			GameObject button = NGUITools.AddChild(Grid, LblAdOrder_Prefab);
 			button.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString ();
 			
 			MyInAppAdButtonManager IPAM = button.GetComponent<MyInAppAdButtonManager> ();
